@@ -1,0 +1,73 @@
+using System;
+using Octopus.Common;
+using UnityEngine;
+
+namespace Octopus.Android.DaoYouDao
+{
+	/// <summary>
+	/// Init must succeed first. Otherwise RequestPush and SetZhuoMianFuChuangActive only log a
+	/// NullReferenceException.
+	/// </summary>
+	public class DaoYouDaoPushAndroid : OctopusSingleton<DaoYouDaoPushAndroid>
+	{
+		private AndroidJavaClass mDaoyouDaoPushJavaClass;
+
+		private void Start()
+		{
+		}
+
+		private void Update()
+		{
+		}
+
+		public void Init()
+		{
+			Debug.Log("DaoYouDaoPushAndroid:Init");
+
+			try
+			{
+				this.mDaoyouDaoPushJavaClass = new AndroidJavaClass("com.octopus.android.daoyoudao.DaoYouDaoPush");
+				this.mDaoyouDaoPushJavaClass.CallStatic("init", new object[]
+				{
+					base.gameObject.name
+				});
+			}
+			catch (Exception ex)
+			{
+				// Errors are logged, not thrown, so callers never see an init failure.
+				Debug.LogException(ex);
+			}
+		}
+
+		public void RequestPush()
+		{
+			Debug.Log("DaoYouDaoPushAndroid:RequestPush");
+
+			try
+			{
+				this.mDaoyouDaoPushJavaClass.CallStatic("requestPush", new object[0]);
+			}
+			catch (Exception ex)
+			{
+				Debug.LogException(ex);
+			}
+		}
+
+		public void SetZhuoMianFuChuangActive(bool active)
+		{
+			Debug.Log("DaoYouDaoPushAndroid:SetZhuoMianFuChuangActive");
+
+			try
+			{
+				this.mDaoyouDaoPushJavaClass.CallStatic("setZhuoMianFuChuangActive", new object[]
+				{
+					active
+				});
+			}
+			catch (Exception ex)
+			{
+				Debug.LogException(ex);
+			}
+		}
+	}
+}

@@ -1,0 +1,39 @@
+using System;
+using Octopus.Common;
+using UnityEngine;
+
+namespace Octopus.Android.Umeng
+{
+	public class UmengStatisticalAnalysisAndroid : OctopusSingleton<UmengStatisticalAnalysisAndroid>
+	{
+		private AndroidJavaClass mumengAppJavaClass;
+
+		private void Start()
+		{
+		}
+
+		private void Update()
+		{
+		}
+
+		public void Init()
+		{
+			Debug.Log("UmengStatisticalAnalysisAndroid:Init");
+
+			try
+			{
+				this.mumengAppJavaClass = new AndroidJavaClass("com.octopus.android.umeng.UmengStatisticalAnalysis");
+				// Only start-up is bridged here. A failure is logged rather than thrown, so game
+				// start-up carries on.
+				this.mumengAppJavaClass.CallStatic("init", new object[]
+				{
+					base.gameObject.name
+				});
+			}
+			catch (Exception ex)
+			{
+				Debug.LogException(ex);
+			}
+		}
+	}
+}
