@@ -24,8 +24,8 @@ namespace Octopus.Tests
             Assert.Null(login);
 
             Application.RunFrames(1f);
-            Assert.Equal("TestUser-1", CMGCAndroid.Instance.Token);
-            Assert.Equal(new[] { CMGCAndroid.Instance.Username, CMGCAndroid.Instance.Token, "" }, login);
+            Assert.Equal("TestUser-1", CMGCAndroid.Instance.Username);
+            Assert.Equal(new[] { "TestUser-1", CMGCAndroid.Instance.Token, "" }, login);
         }
 
         [Fact]

@@ -62,15 +62,15 @@ namespace Octopus.Tests
         }
 
         [Fact]
-        public void LoginResultWithNullToken()
+        public void LoginResultWithNullUsername()
         {
             string[] login = null;
             CMGCAndroid.Instance.OnLoginResultEvent += (username, token, extraData) => login = new[] { username, token, extraData };
 
-            GameObject.Find("CMGCAndroid").SendMessage("OnLoginResult", "null|user");
+            GameObject.Find("CMGCAndroid").SendMessage("OnLoginResult", "null|2");
 
-            Assert.Null(CMGCAndroid.Instance.Token);
-            Assert.Equal("user", CMGCAndroid.Instance.Username);
+            Assert.Null(CMGCAndroid.Instance.Username);
+            Assert.Equal("2", CMGCAndroid.Instance.Token);
             Assert.Null(login[2]);
         }
 

@@ -174,11 +174,11 @@ namespace Octopus.Android.CMGC
 			{
 				extraData = tokens[2];
 			}
-			this.m_token = ((tokens[0] != "null") ? tokens[0] : null);
-			this.m_username = loginCode;
+			this.m_username = ((tokens[0] != "null") ? tokens[0] : null);
+			this.m_token = loginCode;
 			if (this.m_OnLoginResultEvent != null)
 			{
-				this.m_OnLoginResultEvent(loginCode, username, extraData);
+				this.m_OnLoginResultEvent(username, loginCode, extraData);
 			}
 		}
 
