@@ -6,7 +6,7 @@ namespace Octopus.Android
 {
 	public class OctopusCoreAndroid : OctopusSingleton<OctopusCoreAndroid>
 	{
-		private AndroidJavaClass mOcjava;
+		private AndroidJavaClass mOctopusActivityJavaClass;
 
 		private void Start()
 		{
@@ -22,10 +22,10 @@ namespace Octopus.Android
 
 			try
 			{
-				this.mOcjava = new AndroidJavaClass("com.octopus.android.OctopusActivity");
+				this.mOctopusActivityJavaClass = new AndroidJavaClass("com.octopus.android.OctopusActivity");
 				// An init failure is only logged. Every later call then fails and falls back to
 				// its default.
-				this.mOcjava.CallStatic("init", new object[]
+				this.mOctopusActivityJavaClass.CallStatic("init", new object[]
 				{
 					base.gameObject.name
 				});
@@ -45,7 +45,7 @@ namespace Octopus.Android
 			{
 				// Any failure, including a call before Init, returns false, so false cannot tell
 				// debug off from an unavailable bridge.
-				result = this.mOcjava.CallStatic<bool>("getIsDebugMode", new object[0]);
+				result = this.mOctopusActivityJavaClass.CallStatic<bool>("getIsDebugMode", new object[0]);
 			}
 			catch (Exception ex)
 			{
@@ -62,7 +62,7 @@ namespace Octopus.Android
 			try
 			{
 				Debug.Log("OctopusCore:Setting debug mode = " + value);
-				this.mOcjava.CallStatic("setDebugMode", new object[]
+				this.mOctopusActivityJavaClass.CallStatic("setDebugMode", new object[]
 				{
 					value
 				});

@@ -10,7 +10,7 @@ namespace Octopus.Android.DaoYouDao
 	/// </summary>
 	public class DaoYouDaoAdsAndroid : OctopusSingleton<DaoYouDaoAdsAndroid>
 	{
-		private AndroidJavaClass mdaoyouDaoAdsJavaClass;
+		private AndroidJavaClass mDaoYouDaoAdsJavaClass;
 
 		private void Start()
 		{
@@ -26,8 +26,8 @@ namespace Octopus.Android.DaoYouDao
 
 			try
 			{
-				this.mdaoyouDaoAdsJavaClass = new AndroidJavaClass("com.octopus.android.daoyoudao.DaoYouDaoAds");
-				this.mdaoyouDaoAdsJavaClass.CallStatic("init", new object[]
+				this.mDaoYouDaoAdsJavaClass = new AndroidJavaClass("com.octopus.android.daoyoudao.DaoYouDaoAds");
+				this.mDaoYouDaoAdsJavaClass.CallStatic("init", new object[]
 				{
 					base.gameObject.name
 				});
@@ -46,7 +46,7 @@ namespace Octopus.Android.DaoYouDao
 			{
 				Debug.Log("DaoYouDaoAdsAndroid:PreloadChaPingAd");
 
-				this.mdaoyouDaoAdsJavaClass.CallStatic("preloadChaPingAd", new object[0]);
+				this.mDaoYouDaoAdsJavaClass.CallStatic("preloadChaPingAd", new object[0]);
 			}
 			catch (Exception ex)
 			{
@@ -60,7 +60,7 @@ namespace Octopus.Android.DaoYouDao
 
 			try
 			{
-				this.mdaoyouDaoAdsJavaClass.CallStatic("showChaPingAd", new object[]
+				this.mDaoYouDaoAdsJavaClass.CallStatic("showChaPingAd", new object[]
 				{
 					video
 				});
@@ -77,7 +77,7 @@ namespace Octopus.Android.DaoYouDao
 
 			try
 			{
-				this.mdaoyouDaoAdsJavaClass.CallStatic("showWaiTanAd", new object[0]);
+				this.mDaoYouDaoAdsJavaClass.CallStatic("showWaiTanAd", new object[0]);
 			}
 			catch (Exception ex)
 			{
@@ -91,7 +91,7 @@ namespace Octopus.Android.DaoYouDao
 
 			try
 			{
-				this.mdaoyouDaoAdsJavaClass.CallStatic("showFuChuangAd", new object[0]);
+				this.mDaoYouDaoAdsJavaClass.CallStatic("showFuChuangAd", new object[0]);
 			}
 			catch (Exception ex)
 			{
@@ -105,7 +105,7 @@ namespace Octopus.Android.DaoYouDao
 
 			try
 			{
-				this.mdaoyouDaoAdsJavaClass.CallStatic("showTuiTanAd", new object[0]);
+				this.mDaoYouDaoAdsJavaClass.CallStatic("showTuiTanAd", new object[0]);
 			}
 			catch (Exception ex)
 			{
@@ -121,7 +121,7 @@ namespace Octopus.Android.DaoYouDao
 			{
 				// Both flags are passed to Java in this order, so swapping them swaps the
 				// settings.
-				this.mdaoyouDaoAdsJavaClass.CallStatic("setFuChuangWaitanSettings", new object[]
+				this.mDaoYouDaoAdsJavaClass.CallStatic("setFuChuangWaitanSettings", new object[]
 				{
 					useFuchuang, 
 					useWaitan

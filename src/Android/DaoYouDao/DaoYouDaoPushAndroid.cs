@@ -10,7 +10,7 @@ namespace Octopus.Android.DaoYouDao
 	/// </summary>
 	public class DaoYouDaoPushAndroid : OctopusSingleton<DaoYouDaoPushAndroid>
 	{
-		private AndroidJavaClass mDaoyouDaoPushJavaClass;
+		private AndroidJavaClass mDaoYouDaoPushJavaClass;
 
 		private void Start()
 		{
@@ -26,8 +26,8 @@ namespace Octopus.Android.DaoYouDao
 
 			try
 			{
-				this.mDaoyouDaoPushJavaClass = new AndroidJavaClass("com.octopus.android.daoyoudao.DaoYouDaoPush");
-				this.mDaoyouDaoPushJavaClass.CallStatic("init", new object[]
+				this.mDaoYouDaoPushJavaClass = new AndroidJavaClass("com.octopus.android.daoyoudao.DaoYouDaoPush");
+				this.mDaoYouDaoPushJavaClass.CallStatic("init", new object[]
 				{
 					base.gameObject.name
 				});
@@ -45,7 +45,7 @@ namespace Octopus.Android.DaoYouDao
 
 			try
 			{
-				this.mDaoyouDaoPushJavaClass.CallStatic("requestPush", new object[0]);
+				this.mDaoYouDaoPushJavaClass.CallStatic("requestPush", new object[0]);
 			}
 			catch (Exception ex)
 			{
@@ -59,7 +59,7 @@ namespace Octopus.Android.DaoYouDao
 
 			try
 			{
-				this.mDaoyouDaoPushJavaClass.CallStatic("setZhuoMianFuChuangActive", new object[]
+				this.mDaoYouDaoPushJavaClass.CallStatic("setZhuoMianFuChuangActive", new object[]
 				{
 					active
 				});

@@ -6,7 +6,7 @@ namespace Octopus.Android.Umeng
 {
 	public class UmengStatisticalAnalysisAndroid : OctopusSingleton<UmengStatisticalAnalysisAndroid>
 	{
-		private AndroidJavaClass mumengAppJavaClass;
+		private AndroidJavaClass mUmengStatisticalAnalysisJavaClass;
 
 		private void Start()
 		{
@@ -22,10 +22,10 @@ namespace Octopus.Android.Umeng
 
 			try
 			{
-				this.mumengAppJavaClass = new AndroidJavaClass("com.octopus.android.umeng.UmengStatisticalAnalysis");
+				this.mUmengStatisticalAnalysisJavaClass = new AndroidJavaClass("com.octopus.android.umeng.UmengStatisticalAnalysis");
 				// Only start-up is bridged here. A failure is logged rather than thrown, so game
 				// start-up carries on.
-				this.mumengAppJavaClass.CallStatic("init", new object[]
+				this.mUmengStatisticalAnalysisJavaClass.CallStatic("init", new object[]
 				{
 					base.gameObject.name
 				});
